@@ -19,7 +19,7 @@ namespace NoMoreSoundCannons
     // the cannon's GameObject is also deactivated, so it disappears from the
     // world. With the `RemoveCannons` option off the cannon stays where it is,
     // but never charges or fires.
-    [BepInPlugin("nomoresoundcannons", "No More Sound Cannons", "1.0.0")]
+    [BepInPlugin("nomoresoundcannons", "No More Sound Cannons", Version)]
     public class Plugin : BaseUnityPlugin
     {
         public const string Version = "1.0.0";
